@@ -1,0 +1,7 @@
+namespace WelriBex.Model
+{
+      class UpdateUrl
+    {
+          public string url;
+    }
+}

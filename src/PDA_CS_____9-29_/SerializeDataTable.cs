@@ -1,0 +1,49 @@
+using System.Data;
+using System.Text;
+
+public class SerializeDataTable
+{
+    public string SDataTable(string name, DataTable dt, string[] title, string userNo, string wareHouse, int num)
+    {
+      StringBuilder jsonstr = new StringBuilder();
+      jsonstr.Append("{");
+      jsonstr.Append("\"");
+      jsonstr.Append("userid");
+      jsonstr.Append("\":\"");
+      jsonstr.Append(userNo);
+      jsonstr.Append("\"");
+      jsonstr.Append(",");
+
+      jsonstr.Append("\"");
+      jsonstr.Append("warehouse");
+      jsonstr.Append("\":\"");
+      jsonstr.Append(wareHouse);
+      jsonstr.Append("\"");
+      jsonstr.Append(",");
+
+      jsonstr.Append("\"");
+      jsonstr.Append(name);
+      jsonstr.Append("\":[");
+        for (int i = 0; i < dt.Rows.Count; i++)
+        {
+            jsonstr.Append("{");
+            for (int j = 0; j < num; j++)
+            {
+                jsonstr.Append("\"");
+                jsonstr.Append(title[j]);
+                jsonstr.Append("\":\"");
+                jsonstr.Append(dt.Rows[i][j].ToString());
+                jsonstr.Append("\",");
+            }
+            jsonstr.Remove(jsonstr.Length - 1, 1);
+            jsonstr.Append("},");
+        }
+        if (dt.Rows.Count > 0)
+        {
+            jsonstr.Remove(jsonstr.Length - 1, 1);
+        }
+        jsonstr.Append("]");
+        jsonstr.Append("}");
+        return jsonstr.ToString();
+    }
+}
