@@ -28,7 +28,7 @@ namespace WelriBex
         private System.Windows.Forms.PictureBox pictureBox1;
 
         private WelriBex.RalvodorWS.PDAServiceImplService myservice = new RalvodorWS.PDAServiceImplService();
-        private string xmlpath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\config.xml";
+        private string xmlpath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "config.xml");
 
         public login()
         {
@@ -184,6 +184,7 @@ namespace WelriBex
             this.Controls.Add(this.pictureBox1);
             this.Name = "login";
             this.Text = "用户登录";
+            this.Load += new System.EventHandler(this.login_Load);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.login_KeyPress);
             this.ResumeLayout(false);
         }
@@ -194,7 +195,7 @@ namespace WelriBex
         {
             try
             {
-            string url = "http://192.168.1.78:7775/MES/static/unit/pdaUpdate/updateInfo.json";
+            string url = System.Configuration.ConfigurationManager.AppSettings["updateInfoUrl"];
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(url);
             WebResponse web = request.GetResponse();
             byte[] b = new byte[2560000];
@@ -219,7 +220,7 @@ namespace WelriBex
                  }
 
                  Process process = new Process();
-                 process.StartInfo.FileName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Update.exe";
+                 process.StartInfo.FileName = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Update.exe");
                  process.StartInfo.Arguments = updateString;
                  process.Start();
                  this.Close();

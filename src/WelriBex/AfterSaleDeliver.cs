@@ -6,7 +6,6 @@ using System.Data;
 using System.Windows.Forms;
 using WelriBex;
 using WelriBex.RalvodorWS;
-using WelriBex.Utils;
 using WelriBex.Model;
 using Newtonsoft.Json;
 namespace WelriBex {

@@ -1,0 +1,34 @@
+using System.Data;
+using Xunit;
+
+namespace WelriBex.Tests
+{
+    public class SerializeDataTableTests
+    {
+        private static DataTable Table()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("a");
+            dt.Columns.Add("b");
+            dt.Columns.Add("c");
+            return dt;
+        }
+
+        [Fact]
+        public void TwoRowsBecomeTheNamedListWithTheFirstColumnsUnderTheirKeys()
+        {
+            DataTable dt = Table();
+            dt.Rows.Add("P1", "SN1", "x");
+            dt.Rows.Add("P2", "SN2", "y");
+            string json = new SerializeDataTable().SDataTable("secondaryPack", dt, new[] { "packNo", "snNo" }, "U1", "ORG", 2);
+            Assert.Equal("{\"userid\":\"U1\",\"warehouse\":\"ORG\",\"secondaryPack\":[{\"packNo\":\"P1\",\"snNo\":\"SN1\"},{\"packNo\":\"P2\",\"snNo\":\"SN2\"}]}", json);
+        }
+
+        [Fact]
+        public void AnEmptyTableGivesAnEmptyList()
+        {
+            string json = new SerializeDataTable().SDataTable("shipConfirm", Table(), new[] { "packNo", "num" }, "U1", "ORG", 2);
+            Assert.Equal("{\"userid\":\"U1\",\"warehouse\":\"ORG\",\"shipConfirm\":[]}", json);
+        }
+    }
+}
