@@ -429,6 +429,8 @@ namespace WelriBex
             this.dataGrid1.Location = new System.Drawing.Point(3, 104);
             this.dataGrid1.Name = "dataGrid1";
             this.dataGrid1.Size = new System.Drawing.Size(312, 101);
+            this.dataGrid1.CurrentCellChanged += new System.EventHandler(this.dataGrid1_CurrentCellChanged);
+            this.dataGrid1.GotFocus += new System.EventHandler(this.dataGrid1_GotFocus);
             this.dataGrid1.TabIndex = 30;
             // 
             // label6

@@ -160,6 +160,8 @@ namespace WelriBex
 			this.dataGrid1.Location = new System.Drawing.Point(3, 93);
 			this.dataGrid1.Name = "dataGrid1";
 			this.dataGrid1.Size = new System.Drawing.Size(312, 116);
+			this.dataGrid1.CurrentCellChanged += new System.EventHandler(this.dataGrid1_CurrentCellChanged);
+			this.dataGrid1.GotFocus += new System.EventHandler(this.dataGrid1_GotFocus);
 			this.dataGrid1.TabIndex = 42;
 			// 
 			// label6

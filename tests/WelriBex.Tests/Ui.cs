@@ -56,7 +56,7 @@ namespace WelriBex.Tests
                     catch (Exception ex) { error = ex; }
                     finally { done.Set(); }
                 });
-                if (!done.Wait(TimeSpan.FromMinutes(2)))
+                if (!done.Wait(TimeSpan.FromSeconds(60)))
                     throw new TimeoutException("the UI did not answer");
             }
             if (error != null)
@@ -76,7 +76,8 @@ namespace WelriBex.Tests
                 {
                     Action<Form> handle = onDialog;
                     onDialog = null;
-                    handle(form);
+                    // outside the Tick, so that the timer answers the message boxes that handle raises
+                    form.BeginInvoke(handle, form);
                 }
             }
         }
