@@ -7,17 +7,6 @@ namespace WelriBex.Tests
     // snQuery, PackQuery, checkStockStatus, stockUp) against the stand-in's seed data
     public class PackingTests : IClassFixture<Server>
     {
-        private static string Query(string button, string barcode, string field)
-        {
-            string value = null;
-            Ui.FromMenu(button, f =>
-            {
-                Ui.Scan(f, "snNo", barcode);
-                value = Ui.Text(f, field);
-            });
-            return value;
-        }
-
         [Fact]
         public void SecondaryPackingPutsTheProductsIntoTheSpPack()
         {
@@ -38,8 +27,8 @@ namespace WelriBex.Tests
                     Assert.Empty(Ui.Grid(f).Rows);
                     Assert.True(Ui.Get<Control>(f, "packNo").Enabled);
                 });
-                Assert.Equal("SP001", Query("产品信息查询", "SN1001", "packNo_result"));
-                Assert.Equal("2", Query("包装箱查询", "SP001", "quantity_result"));
+                Assert.Equal("SP001", Ui.Query("产品信息查询", "SN1001", "packNo_result"));
+                Assert.Equal("2", Ui.Query("包装箱查询", "SP001", "quantity_result"));
             });
         }
 
@@ -109,7 +98,7 @@ namespace WelriBex.Tests
                     Ui.Click(f, "upload");
                     Assert.Equal(new[] { "包装条码SP001不是有效的SH包装！", "数据提交成功！" }, Ui.Messages);
                 });
-                Assert.Equal("3", Query("包装箱查询", "SH001", "quantity_result"));
+                Assert.Equal("3", Ui.Query("包装箱查询", "SH001", "quantity_result"));
             });
         }
 
@@ -132,8 +121,8 @@ namespace WelriBex.Tests
                     Ui.Click(f, "upload");
                     Assert.Equal("数据提交成功！", Ui.Messages[2]);
                 });
-                Assert.Equal("4", Query("包装箱查询", "SP010", "quantity_result"));
-                Assert.Equal("", Query("产品信息查询", "SN2001", "packNo_result"));
+                Assert.Equal("4", Ui.Query("包装箱查询", "SP010", "quantity_result"));
+                Assert.Equal("", Ui.Query("产品信息查询", "SN2001", "packNo_result"));
             });
         }
 
@@ -159,7 +148,7 @@ namespace WelriBex.Tests
                     Ui.Click(f, "upload");
                     Assert.Equal("数据提交成功！", Ui.Messages[2]);
                 });
-                Assert.Equal("SP030", Query("产品信息查询", "WG4001", "packNo_result"));
+                Assert.Equal("SP030", Ui.Query("产品信息查询", "WG4001", "packNo_result"));
             });
         }
 
@@ -181,7 +170,7 @@ namespace WelriBex.Tests
                     Ui.Click(f, "upload");
                     Assert.Equal("数据提交成功！", Ui.Messages[2]);
                 });
-                Assert.Equal("返修", Query("产品信息查询", "SN5003", "product_status_result"));
+                Assert.Equal("返修", Ui.Query("产品信息查询", "SN5003", "product_status_result"));
             });
         }
 

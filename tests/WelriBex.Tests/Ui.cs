@@ -113,6 +113,18 @@ namespace WelriBex.Tests
             }
         }
 
+        // what a query screen opened from the menu shows in field for barcode
+        public static string Query(string button, string barcode, string field)
+        {
+            string value = null;
+            FromMenu(button, f =>
+            {
+                Scan(f, "snNo", barcode);
+                value = Text(f, field);
+            });
+            return value;
+        }
+
         public static T Get<T>(object owner, string field)
         {
             return (T)owner.GetType().GetField(field, Any).GetValue(owner);

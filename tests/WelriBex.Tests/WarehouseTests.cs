@@ -7,17 +7,6 @@ namespace WelriBex.Tests
     // woInStorage, storageTransfer, BorrowProduct, AfterSaleReturn, AfterSaleDeliver)
     public class WarehouseTests : IClassFixture<Server>
     {
-        private static string Query(string button, string barcode, string field)
-        {
-            string value = null;
-            Ui.FromMenu(button, f =>
-            {
-                Ui.Scan(f, "snNo", barcode);
-                value = Ui.Text(f, field);
-            });
-            return value;
-        }
-
         [Fact]
         public void ASaleReturnPutsShippedProductsBackIntoStock()
         {
@@ -40,8 +29,8 @@ namespace WelriBex.Tests
                     Ui.Click(f, "upload");
                     Assert.Equal("数据提交成功！", Ui.Messages[3]);
                 });
-                Assert.Equal("在库", Query("产品信息查询", "SN6002", "product_status_result"));
-                Assert.Equal("已发运", Query("产品信息查询", "SN6001", "product_status_result"));
+                Assert.Equal("在库", Ui.Query("产品信息查询", "SN6002", "product_status_result"));
+                Assert.Equal("已发运", Ui.Query("产品信息查询", "SN6001", "product_status_result"));
             });
         }
 
@@ -145,8 +134,8 @@ namespace WelriBex.Tests
                     Ui.Click(f, "upload");
                     Assert.Equal("数据提交成功！", Ui.Messages[2]);
                 });
-                Assert.Equal("A02", Query("包装箱查询", "SP070", "locationNo_result"));
-                Assert.Equal("", Query("包装箱查询", "SP071", "locationNo_result"));
+                Assert.Equal("A02", Ui.Query("包装箱查询", "SP070", "locationNo_result"));
+                Assert.Equal("", Ui.Query("包装箱查询", "SP071", "locationNo_result"));
             });
         }
 
@@ -169,7 +158,7 @@ namespace WelriBex.Tests
                     Ui.Click(f, "upload");
                     Assert.Equal("数据提交成功！", Ui.Messages[2]);
                 });
-                Assert.Equal("A02", Query("包装箱查询", "SP080", "locationNo_result"));
+                Assert.Equal("A02", Ui.Query("包装箱查询", "SP080", "locationNo_result"));
             });
         }
 
@@ -195,7 +184,7 @@ namespace WelriBex.Tests
                     Ui.Click(f, "upload");
                     Assert.Equal("数据提交成功！", Ui.Messages[1]);
                 });
-                Assert.Equal("借出", Query("产品信息查询", "SN6201", "product_status_result"));
+                Assert.Equal("借出", Ui.Query("产品信息查询", "SN6201", "product_status_result"));
             });
         }
 
