@@ -202,7 +202,6 @@ namespace WelriBex
 						
 			dt.Rows.InsertAt(dr_new,0);
 
-			dataGrid1.DataSource = dt;
 
 			num.Text = "";
 			snNo.SelectAll();

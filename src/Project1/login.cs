@@ -373,7 +373,7 @@ namespace WelriBex
                     {
                         editUserInfo();              //记住用户名，编辑XML
                     }
-                    using (mainForm pform = new mainForm(userNo.Text.ToString().ToUpper(), wareHouse.Text))
+                    using (mainForm pform = new mainForm(userNo.Text.Trim().ToString().ToUpper(), wareHouse.Text))
                     {
                         this.Hide();
                         pform.ShowDialog();
@@ -400,7 +400,7 @@ namespace WelriBex
                 XmlNode node = xmlDoc.SelectSingleNode("//login");
                 if (node != null)
                 {
-                    node.SelectSingleNode("userno").InnerText = userNo.Text.ToUpper();
+                    node.SelectSingleNode("userno").InnerText = userNo.Text.Trim().ToUpper();
                 }
                 else
                 {

@@ -144,7 +144,6 @@ namespace WelriBex {
 			dr["产品类别"] = afterSale.getProductCategory();
 			dr["物料描述"] = afterSale.getDescription();
 			this.dt.Rows.InsertAt(dr, 0);
-			this.dataGrid1.DataSource = dt;
 			#endregion
 		}
 		private void clearData() {

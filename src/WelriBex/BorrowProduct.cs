@@ -186,7 +186,6 @@ namespace WelriBex
             myRow["物料描述"] = result[4];
             myRow["快递单号"] = this.expressNumber.Text; 
             this.dt.Rows.InsertAt(myRow, 0);
-            this.dataGrid1.DataSource = this.dt;
             this.snNo.SelectAll();
             this.snNo.Focus();
         }

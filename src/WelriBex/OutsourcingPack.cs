@@ -393,7 +393,6 @@ namespace WelriBex
 			dr["工单号"] = row_data[4];
 			dr["描述"] = row_data[5];
 			this.dt.Rows.InsertAt(dr,0);
-			this.dataGrid1.DataSource = this.dt;
 			this.snNo.SelectAll();
 			this.snNo.Focus();
 		}

@@ -502,7 +502,6 @@ namespace WelriBex
 
             dt.Rows.InsertAt(dr, 0);
 
-            dataGrid1.DataSource = dt;
             totalNum.Text = (int.Parse(totalNum.Text) + int.Parse(result[3])).ToString();
             pack_no.Text = 
             (int.Parse(pack_no.Text) +1).ToString();

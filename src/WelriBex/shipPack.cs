@@ -188,7 +188,6 @@ namespace WelriBex
             row["产品编码"] = result[1];
             row["数量"] = result[2];
             this.dt.Rows.InsertAt(row, 0);
-            this.dataGrid1.DataSource = this.dt;
             this.snNo.SelectAll();
             this.snNo.Focus();
 		}

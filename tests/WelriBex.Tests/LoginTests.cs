@@ -87,7 +87,7 @@ namespace WelriBex.Tests
                 using (login form = new login())
                 {
                     form.Show();
-                    string[] buttons = LogIn(form, "packer", "pack456");
+                    string[] buttons = LogIn(form, " packer ", "pack456");
                     Assert.Equal(new[] { "二次包装@3,15 100", "产品信息查询@215,15 100", "拆包@109,15 100", "包装箱查询@3,65 100" }, buttons);
                     Assert.True(form.IsDisposed);
                 }
@@ -124,7 +124,7 @@ namespace WelriBex.Tests
                 {
                     form.Show();
                     Ui.Get<CheckBox>(form, "remeber").Checked = true;
-                    LogIn(form, "packer", "pack456");
+                    LogIn(form, " packer ", "pack456");
                 }
                 using (login form = new login())
                     Assert.Equal("PACKER", Ui.Text(form, "userNo"));
@@ -140,8 +140,7 @@ namespace WelriBex.Tests
                 using (login form = new login())
                 {
                     CheckBox keyboard = Ui.Get<CheckBox>(form, "iskeybordon");
-                    keyboard.Checked = true;
-                    keyboard.Checked = false;
+                    Assert.Null(Record.Exception(() => { keyboard.Checked = true; keyboard.Checked = false; }));
                 }
             });
         }

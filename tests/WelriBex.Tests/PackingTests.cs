@@ -211,7 +211,7 @@ namespace WelriBex.Tests
         }
 
         [Fact]
-        public void TheInStockBillCheckListsTheBillsPacks()
+        public void TheInStockBillCheckListsTheBillsPacksNotYetInStock()
         {
             Ui.Run(() =>
             {
@@ -219,10 +219,22 @@ namespace WelriBex.Tests
                 {
                     Ui.Scan(f, "stockNumber", "IN001");
                     Assert.Equal("2", Ui.Text(f, "totalNumber"));
-                    Assert.Equal(new[] { "SP060", "SP061" }, Ui.Column(f, "包装条码"));
+                    Assert.Equal(new[] { "SP070", "SP071" }, Ui.Column(f, "包装条码"));
                     Assert.Equal(new[] { "2", "1" }, Ui.Column(f, "包装数量"));
+                });
+                Ui.FromMenu("工单完工入库", f =>
+                {
+                    Ui.Scan(f, "wareLoca", "A02");
+                    Ui.Scan(f, "snPackNo", "SP070");
+                    Ui.Click(f, "upload");
+                });
+                Ui.FromMenu("入库单检查", f =>
+                {
+                    Ui.Scan(f, "stockNumber", "IN001");
+                    Assert.Equal("1", Ui.Text(f, "totalNumber"));
+                    Assert.Equal(new[] { "SP071" }, Ui.Column(f, "包装条码"));
                     Ui.Scan(f, "stockNumber", "IN999");
-                    Assert.Equal(new[] { "入库单IN999不存在！" }, Ui.Messages);
+                    Assert.Equal(new[] { "数据提交成功！", "入库单IN999不存在！" }, Ui.Messages);
                     Assert.Equal("0", Ui.Text(f, "totalNumber"));
                     Assert.Empty(Ui.Grid(f).Rows);
                 });

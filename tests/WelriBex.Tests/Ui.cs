@@ -143,7 +143,14 @@ namespace WelriBex.Tests
         public static void Esc(Form form) { Raise(form, "OnKeyPress", new KeyPressEventArgs((char)27)); }
         public static string Text(Form form, string control) { return Get<Control>(form, control).Text; }
         public static DataTable Grid(Form form) { return (DataTable)Get<DataGrid>(form, "dataGrid1").DataSource; }
-        public static void Select(Form form, int row) { Get<DataGrid>(form, "dataGrid1").CurrentCell = new DataGridCell(row, 0); }
+
+        // taps a row's first cell: the grid takes the focus, which starts editing its current cell, then the tapped cell becomes current
+        public static void Select(Form form, int row)
+        {
+            DataGrid grid = Get<DataGrid>(form, "dataGrid1");
+            grid.Focus();
+            grid.CurrentCell = new DataGridCell(row, 0);
+        }
 
         public static string[] Column(Form form, string column)
         {

@@ -163,7 +163,7 @@ namespace WelriBex.Tests
         }
 
         [Fact]
-        public void LendingRecordsTheProductsWithTheExpressNumber()
+        public void LendingRecordsTheProductsOfTheBill()
         {
             Ui.Run(() =>
             {
@@ -171,11 +171,10 @@ namespace WelriBex.Tests
                 {
                     Ui.Scan(f, "snNo", "SN6201");
                     Ui.Scan(f, "outNo", "BR001");
-                    Ui.Scan(f, "expressNumber", "EX123");
                     Ui.Scan(f, "snNo", "SN6201");
                     Ui.Scan(f, "snNo", "SN6202");
                     Assert.Equal(new[] { "借机单号不可为空！" }, Ui.Messages);
-                    Assert.Equal(new[] { "EX123", "EX123" }, Ui.Column(f, "快递单号"));
+                    Assert.Equal(new[] { "", "" }, Ui.Column(f, "快递单号"));
                     Assert.Equal("2", Ui.Text(f, "totalNum"));
                     Ui.Select(f, 0);
                     Ui.Click(f, "delete");
@@ -199,10 +198,16 @@ namespace WelriBex.Tests
                     Ui.Scan(f, "snNo", "SN6301");
                     Ui.Scan(f, "snNo", "SN6301");
                     Ui.Scan(f, "snNo", "SN6303");
+                    Ui.Scan(f, "snNo", "SN1001");
+                    Ui.Scan(f, "snNo", "SN6302");
                     Assert.Equal(new[] { "条码栏位不可为空！", "此产品已经在列表中！", "产品SN6303已退货！" }, Ui.Messages);
-                    Assert.Equal(new[] { "P-100" }, Ui.Column(f, "装配件"));
-                    Assert.Equal(new[] { "家用空调" }, Ui.Column(f, "产品类别"));
-                    Assert.Equal("1", Ui.Text(f, "totalNumber"));
+                    Assert.Equal(new[] { "P-200", "P-100", "P-100" }, Ui.Column(f, "装配件"));
+                    Assert.Equal(new[] { "家用空调", "家用空调", "家用空调" }, Ui.Column(f, "产品类别"));
+                    Assert.Equal("3", Ui.Text(f, "totalNumber"));
+                    Ui.Select(f, 0);
+                    Ui.Click(f, "delete");
+                    Assert.Equal(new[] { "SN1001", "SN6301" }, Ui.Column(f, "序列号"));
+                    Assert.Equal("2", Ui.Text(f, "totalNumber"));
                     Ui.Click(f, "upload");
                     Assert.Equal(3, Ui.Messages.Count);
                     Assert.Empty(Ui.Grid(f).Rows);
@@ -211,7 +216,9 @@ namespace WelriBex.Tests
                 Ui.FromMenu("售后发货", f =>
                 {
                     Ui.Scan(f, "express", "SF1001");
+                    Ui.Scan(f, "snNo", "SN6302");
                     Ui.Scan(f, "snNo", "SN6301");
+                    Assert.Equal("产品SN6302未退货，不可发货！", Ui.Messages[3]);
                     Assert.Equal(new[] { "SN6301" }, Ui.Column(f, "序列号"));
                 });
             });

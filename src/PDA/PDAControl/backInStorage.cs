@@ -193,7 +193,6 @@ namespace WelriBex
             dr["产品编码"] = result[1];
             dr["描述"] = result[2];
             dt.Rows.InsertAt(dr, 0);
-            dataGrid1.DataSource = dt;
             snNo.Text = "";
             snNo.Focus();
 

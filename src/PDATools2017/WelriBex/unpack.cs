@@ -175,7 +175,6 @@ namespace WelriBex
 			newRow["产品编码"] = snID;
 			newRow["数量"] = num.Text;
 			dt.Rows.InsertAt(newRow,0);				//数据插入第一行
-			dataGrid1.DataSource=dt;
 			num.Text="";
 			snNum=0;
 			snID="";

@@ -291,7 +291,6 @@ namespace WelriBex
             dr["发运包装"] = packNo.Text;
             dr["数量"] = result[1];
             dt.Rows.InsertAt(dr, 0);
-            dataGrid1.DataSource = dt;
         }
 
 		private void dataGrid1_CurrentCellChanged(object sender, System.EventArgs e)//当前单元格产生改变

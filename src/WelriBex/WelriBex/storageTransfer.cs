@@ -171,7 +171,6 @@ namespace WelriBex
 			importRow["产品编码"] = result[1];
 			importRow["描述"] =  result[2];			
 			dt.Rows.InsertAt(importRow,0);
-			dataGrid1.DataSource = dt;
 			snNo.SelectAll();
 			snNo.Focus();
 		}

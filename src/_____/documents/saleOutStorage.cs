@@ -180,7 +180,6 @@ namespace WelriBex
 			rowNew["产品类别"]=result[3];
 			rowNew["物料描述"]=result[4];
 			dt.Rows.InsertAt(rowNew,0);
-			this.dataGrid1.DataSource=dt;
 			this.snNo.SelectAll();
 			this.snNo.Focus();
 		}

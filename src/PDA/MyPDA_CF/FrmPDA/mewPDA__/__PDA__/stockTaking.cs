@@ -372,7 +372,6 @@ namespace WelriBex
             dr["产品编码"] = result[2];
             dr["产品类型"] = result[3];
             dt.Rows.InsertAt(dr, 0);
-            dataGrid1.DataSource = dt;
 
 
         }
