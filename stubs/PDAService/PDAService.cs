@@ -341,7 +341,7 @@ namespace PDAService
             Bill bill = d.inStockBills.Find(b => b.billNo == a[0]);
             if (bill == null)
                 return E("入库单" + a[0] + "不存在！");
-            var list = bill.packs.Select(no => d.packs.Find(k => k.barcode == no && k.org == bill.org)).Where(k => k != null && k.location == "")
+            var list = bill.packs.Select(no => Pack(bill.org, no)).Where(k => k != null && k.location == "")
                 .Select(k => new { barcodeText = k.barcode, segment1 = ProductsIn(k).Select(p => p.code).FirstOrDefault(), packQuantity = Quantity(k).ToString() }).ToList();
             return S(list.Count, JsonConvert.SerializeObject(list));
         }
