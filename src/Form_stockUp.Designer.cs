@@ -142,7 +142,6 @@ namespace WelriBex
             this.Text = "入库备货";
             this.Load += new System.EventHandler(this.stockUp_Load);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.stockUp_KeyPress);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.snNo_KeyDown);
             this.ResumeLayout(false);
 
         }

@@ -190,6 +190,7 @@ namespace WelriBex
 			{
 				ex.ToString();
 				MessageBox.Show("录入的数量格式不正确！","提示信息",MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1);
+				return;
 			}
 			totalNum.Text = (int.Parse(totalNum.Text) + int.Parse(num.Text)).ToString();
 			

@@ -10,19 +10,19 @@ public class SerializeDataTable
       jsonstr.Append("\"");
       jsonstr.Append("userid");
       jsonstr.Append("\":\"");
-      jsonstr.Append(userNo);
+      jsonstr.Append(JsonText(userNo));
       jsonstr.Append("\"");
       jsonstr.Append(",");
 
       jsonstr.Append("\"");
       jsonstr.Append("warehouse");
       jsonstr.Append("\":\"");
-      jsonstr.Append(wareHouse);
+      jsonstr.Append(JsonText(wareHouse));
       jsonstr.Append("\"");
       jsonstr.Append(",");
 
       jsonstr.Append("\"");
-      jsonstr.Append(name);
+      jsonstr.Append(JsonText(name));
       jsonstr.Append("\":[");
         for (int i = 0; i < dt.Rows.Count; i++)
         {
@@ -30,9 +30,9 @@ public class SerializeDataTable
             for (int j = 0; j < num; j++)
             {
                 jsonstr.Append("\"");
-                jsonstr.Append(title[j]);
+                jsonstr.Append(JsonText(title[j]));
                 jsonstr.Append("\":\"");
-                jsonstr.Append(dt.Rows[i][j].ToString());
+                jsonstr.Append(JsonText(dt.Rows[i][j].ToString()));
                 jsonstr.Append("\",");
             }
             jsonstr.Remove(jsonstr.Length - 1, 1);
@@ -45,5 +45,21 @@ public class SerializeDataTable
         jsonstr.Append("]");
         jsonstr.Append("}");
         return jsonstr.ToString();
+    }
+
+    // a value as the text of a JSON string: quotes, backslashes and control characters escaped
+    public static string JsonText(string value)
+    {
+        StringBuilder text = new StringBuilder();
+        foreach (char c in value)
+        {
+            if (c == '"' || c == '\\')
+                text.Append('\\').Append(c);
+            else if (c < ' ')
+                text.Append("\\u").Append(((int)c).ToString("x4"));
+            else
+                text.Append(c);
+        }
+        return text.ToString();
     }
 }

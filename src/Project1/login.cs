@@ -204,6 +204,7 @@ namespace WelriBex
             int n;
             while ((n = stream.Read(b, c, b.Length - c)) > 0)
                 c += n;
+            web.Close();
             String result = System.Text.Encoding.UTF8.GetString(b, 0, c);
             UpdateInfo info = (UpdateInfo)JsonConvert.DeserializeObject(result, typeof(UpdateInfo));
             int newversion = int.Parse(info.version);

@@ -219,7 +219,7 @@ namespace WelriBex {
 		private bool checkPackNo() {
 			#region
 			for(int i = 0;i < dt.Rows.Count;i ++) {
-				if(dt.Rows[i][0].ToString() == snNo.Text) {
+				if(dt.Rows[i][0].ToString() == snNo.Text.Trim()) {
 					return false;
 				}
 			}

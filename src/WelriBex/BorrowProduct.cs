@@ -233,7 +233,7 @@ namespace WelriBex
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show("设备网络连接异常！", "提示信息");
             }
         }
 
@@ -324,15 +324,15 @@ namespace WelriBex
             Builder.Append("{\"");
             Builder.Append("userid");
             Builder.Append("\":\"");
-            Builder.Append(userNo);
+            Builder.Append(SerializeDataTable.JsonText(userNo));
             Builder.Append("\"");
             Builder.Append(",\"");
             Builder.Append("warehouse");
             Builder.Append("\":\"");
-            Builder.Append(wareHouse);
+            Builder.Append(SerializeDataTable.JsonText(wareHouse));
             Builder.Append("\"");
             Builder.Append(",\"");
-            Builder.Append(name);
+            Builder.Append(SerializeDataTable.JsonText(name));
             Builder.Append("\":[");
             for (int i = 0; i < dt.Rows.Count; i++)
             {
@@ -340,7 +340,7 @@ namespace WelriBex
                 for (int j = 0; j < num; j++)
                 {
                     Builder.Append("\"");
-                    Builder.Append(title[j]);
+                    Builder.Append(SerializeDataTable.JsonText(title[j]));
                     Builder.Append("\":\"");
                     if (j == 5)
                     {
@@ -348,7 +348,7 @@ namespace WelriBex
                     }
                     else
                     {
-                        Builder.Append(dt.Rows[i][j].ToString());
+                        Builder.Append(SerializeDataTable.JsonText(dt.Rows[i][j].ToString()));
                     }
                     Builder.Append("\",");
                 }

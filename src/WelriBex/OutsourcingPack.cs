@@ -324,7 +324,7 @@ namespace WelriBex
 			{
 				if(this.dt.Rows.Count == 1)
 				{
-					this.totalNum.Text = (int.Parse(this.totalNum.Text) - int.Parse(this.dt.Rows[0][4].ToString())).ToString();
+					this.totalNum.Text = (int.Parse(this.totalNum.Text) - 1).ToString();
 					this.dt.Rows.RemoveAt(0);
 					this.dataGrid1.DataSource = this.dt;
 					this.index = -1;
@@ -336,7 +336,7 @@ namespace WelriBex
 			}
 			else if(this.index < this.dt.Rows.Count)
 			{
-				this.totalNum.Text = (int.Parse(this.totalNum.Text) - int.Parse(this.dt.Rows[index][4].ToString())).ToString();
+				this.totalNum.Text = (int.Parse(this.totalNum.Text) - 1).ToString();
 				this.dt.Rows.RemoveAt(this.index);
 				this.dataGrid1.DataSource = this.dt;
 				this.index = -1;

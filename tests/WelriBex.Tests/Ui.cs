@@ -130,14 +130,19 @@ namespace WelriBex.Tests
             return (T)owner.GetType().GetField(field, Any).GetValue(owner);
         }
 
-        public static void Raise(Control control, string on, EventArgs args)
+        public static void Raise(Control control, string on, object args)
         {
             try { typeof(Control).GetMethod(on, Any).Invoke(control, new object[] { args }); }
             catch (TargetInvocationException ex) { ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); }
         }
 
         public static void Type(Form form, string box, string text) { Get<Control>(form, box).Text = text; }
-        public static void Enter(Form form, string box) { Raise(Get<Control>(form, box), "OnKeyDown", new KeyEventArgs(Keys.Enter)); }
+        // the scanner's Enter, a WM_KEYDOWN, goes through the form's key preview first, then to the box
+        public static void Enter(Form form, string box)
+        {
+            Control control = Get<Control>(form, box);
+            Raise(control, "ProcessKeyMessage", Message.Create(control.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero));
+        }
         public static void Scan(Form form, string box, string text) { Type(form, box, text); Enter(form, box); }
         public static void Click(Form form, string button) { Raise(Get<Control>(form, button), "OnClick", EventArgs.Empty); }
         public static void Esc(Form form) { Raise(form, "OnKeyPress", new KeyPressEventArgs((char)27)); }

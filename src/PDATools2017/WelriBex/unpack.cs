@@ -326,6 +326,7 @@ namespace WelriBex
 			}
 			catch(System.Exception ex)
 			{
+				System.Windows.Forms.MessageBox.Show("录入的数量格式不正确！","提示信息" ,MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1);
 			}	
 		}
 

@@ -365,6 +365,7 @@ namespace WelriBex
             }
             catch (Exception ex)
             {
+                MessageBox.Show("设备网络连接异常！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
             }
 		}
 

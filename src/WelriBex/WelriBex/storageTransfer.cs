@@ -264,6 +264,7 @@ namespace WelriBex
 			}
 			catch(Exception )
 			{
+				MessageBox.Show("设备网络连接异常！","提示信息",MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1);
 			}
 		}
 

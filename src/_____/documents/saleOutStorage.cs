@@ -217,7 +217,10 @@ namespace WelriBex
 					}
 				}
 			}
-			catch(Exception) {}
+			catch(Exception)
+			{
+				MessageBox.Show("设备网络连接异常！","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information,MessageBoxDefaultButton.Button1);
+			}
 		}
 		//产品条码触发
 		private void snNo_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
