@@ -1,5 +1,6 @@
 using System.Data;
 using System.Text;
+using Newtonsoft.Json;
 
 public class SerializeDataTable
 {
@@ -47,19 +48,10 @@ public class SerializeDataTable
         return jsonstr.ToString();
     }
 
-    // a value as the text of a JSON string: quotes, backslashes and control characters escaped
+    // a value as the text of a JSON string, escaped by Json.NET, without the quotes around it
     public static string JsonText(string value)
     {
-        StringBuilder text = new StringBuilder();
-        foreach (char c in value)
-        {
-            if (c == '"' || c == '\\')
-                text.Append('\\').Append(c);
-            else if (c < ' ')
-                text.Append("\\u").Append(((int)c).ToString("x4"));
-            else
-                text.Append(c);
-        }
-        return text.ToString();
+        string quoted = JsonConvert.ToString(value);
+        return quoted.Substring(1, quoted.Length - 2);
     }
 }
