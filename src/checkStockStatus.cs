@@ -67,7 +67,7 @@ namespace WelriBex
             this.stockNumber.Focus();
         }
 
-        private void snNo_KeyDown(object sender, KeyEventArgs e)
+        private void stockNumber_KeyDown(object sender, KeyEventArgs e)
         {
             try
             {
@@ -215,7 +215,7 @@ namespace WelriBex
             this.stockNumber.Name = "stockNumber";
             this.stockNumber.Size = new System.Drawing.Size(105, 23);
             this.stockNumber.TabIndex = 34;
-            this.stockNumber.KeyDown += new System.Windows.Forms.KeyEventHandler(this.snNo_KeyDown);
+            this.stockNumber.KeyDown += new System.Windows.Forms.KeyEventHandler(this.stockNumber_KeyDown);
             // 
             // label1
             // 

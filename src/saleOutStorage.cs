@@ -86,8 +86,8 @@ namespace WelriBex
 					return;
 				}
 				string[] dstStyle={"style","num","lotNo","snNo","outNo"};   //产品类别，数量，批次，产品条码，挑库单
-				string dataSql=serializerdb.SDataTable("saleOutStorage",dt,dstStyle,userNo,wareHouse,5);
-				string[] rtnMsg=myservice.pickingCommit(dataSql);
+				string json=serializerdb.SDataTable("saleOutStorage",dt,dstStyle,userNo,wareHouse,5);
+				string[] rtnMsg=myservice.pickingCommit(json);
 				try
 				{
 					if(rtnMsg[0]=="W")    //出现扣帐异常
@@ -163,8 +163,8 @@ namespace WelriBex
 		//将条码增加到DataGrid
 		public void adddata(string[] result)
 		{
-			bool isExists=this.checkPackNo();   //判断是否已经绑定过此产品	
-			if(!isExists)
+			bool flag=this.checkPackNo();   //判断是否已经绑定过此产品	
+			if(!flag)
 			{
 				MessageBox.Show("此产品已经在物列表中！","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information,MessageBoxDefaultButton.Button1);
 				this.snNo.Text="";

@@ -276,8 +276,8 @@ namespace WelriBex
         
         public void adddata(string[] result)// 界面增加数据
         {
-            bool a = checkPackNo(); // 通过函数来检查数据
-            if (a == false)
+            bool flag = checkPackNo(); // 通过函数来检查数据
+            if (flag == false)
             {
                 MessageBox.Show("此产品已经在物列表中！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                 packNo.Text = "";

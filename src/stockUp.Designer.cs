@@ -91,7 +91,7 @@ namespace WelriBex
             this.stockNumber.Name = "stockNumber";
             this.stockNumber.Size = new System.Drawing.Size(105, 23);
             this.stockNumber.TabIndex = 44;
-            this.stockNumber.KeyDown += new System.Windows.Forms.KeyEventHandler(this.snNo_KeyDown);
+            this.stockNumber.KeyDown += new System.Windows.Forms.KeyEventHandler(this.stockNumber_KeyDown);
             // 
             // label1
             // 

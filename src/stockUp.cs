@@ -56,7 +56,7 @@ namespace WelriBex
             barcodeText.Enabled = false;
         }
 
-        private void snNo_KeyDown(object sender, KeyEventArgs e)
+        private void stockNumber_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyValue != 13)
             {

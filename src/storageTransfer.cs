@@ -155,9 +155,9 @@ namespace WelriBex
 		}
 		public void adddata(string[] result)
 		{
-            bool wr = checkPackNo();
+            bool flag = checkPackNo();
 
-			if (!wr)
+			if (!flag)
 			{				
 				MessageBox.Show("此产品已经在物列表中！","提示信息",MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1);
 				snNo.Text = "";
@@ -176,15 +176,15 @@ namespace WelriBex
 		}
 		private bool checkPackNo()
 		{
-			bool blag = true;
+			bool flag = true;
 			for(int i = 0;i<dt.Rows.Count;i++)
 			{
 				if (dt.Rows[i][0].ToString() == snNo.Text )
 				{
-					blag = false;
+					flag = false;
 				}
 			}
-			return blag;
+			return flag;
 		}
 
 		private void oldWareLoca_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
