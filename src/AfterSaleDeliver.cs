@@ -190,7 +190,7 @@ namespace WelriBex {
 					}
 
 					string[] keys = new string[] {
-					this.snNo.Text.Trim().ToString()
+					this.snNo.Text.Trim()
 				};
 
 				string[] result = myservice.afterSaleDeliverGetProductInfo(keys);

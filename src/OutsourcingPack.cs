@@ -415,7 +415,7 @@ namespace WelriBex
 			{
 				if(this.packNo.Text.Trim() != "" && e.KeyValue == 13)
 				{
-					string[] checkPackNo = {this.userNo,this.wareHouse,this.packNo.Text.ToString(),"SP"};
+					string[] checkPackNo = {this.userNo,this.wareHouse,this.packNo.Text,"SP"};
 					string[] revalue = myservice.outsourcingPackCheckPack(checkPackNo);
 					try
 					{
@@ -467,7 +467,7 @@ namespace WelriBex
 					}
 					else
 					{
-						string[] checkProductNo = {this.userNo,this.wareHouse,this.packNo.Text.ToString(),this.snNo.Text.ToString()};
+						string[] checkProductNo = {this.userNo,this.wareHouse,this.packNo.Text,this.snNo.Text};
 						string[] revalue = myservice.outsourcingPackCheckProduct(checkProductNo);
 						try
 						{

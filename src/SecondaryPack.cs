@@ -87,7 +87,7 @@ namespace WelriBex
 				}
 				
 				string[] head = new string[]{"packNo","snNo","snID","num"};
-				string enc = serializerdb.SDataTable("secondaryPack",dt,head,userNo,wareHouse,0x0004);
+				string enc = serializerdb.SDataTable("secondaryPack",dt,head,userNo,wareHouse,4);
 				
 				string[] result = myservice.packagingCommit(enc,this.getFreezeStatus());
 

@@ -209,7 +209,7 @@ namespace WelriBex
             int rowscount = dt.Rows.Count;
             for (int i = 0; i < rowscount; i++)
             {
-                if (((DataTable)dt).Rows[i][1].ToString() == snNo.Text)
+                if (dt.Rows[i][1].ToString() == snNo.Text)
                 {
                     //如果有重复
                     return false;

@@ -366,7 +366,7 @@ namespace WelriBex
                     MessageBox.Show("请先录入员工密码！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                     return;
                 }
-                string[] login = new string[] { userNo.Text.Trim().ToString().ToUpper(), password.Text.Trim().ToString() };
+                string[] login = new string[] { userNo.Text.Trim().ToUpper(), password.Text.Trim() };
                 var result = myservice.login(login);  //登陆验证
                 if (result[0] == "S")            //验证成功
                 {
@@ -374,7 +374,7 @@ namespace WelriBex
                     {
                         editUserInfo();              //记住用户名，编辑XML
                     }
-                    using (mainForm pform = new mainForm(userNo.Text.Trim().ToString().ToUpper(), wareHouse.Text))
+                    using (mainForm pform = new mainForm(userNo.Text.Trim().ToUpper(), wareHouse.Text))
                     {
                         this.Hide();
                         pform.ShowDialog();

@@ -210,7 +210,7 @@ namespace WelriBex
                 if(snPackNo.Text.Trim()!="" && e.KeyValue==13)
                 {
 
-                    String[] strTemp = {userNo,wareHouse,snPackNo.Text.ToString()};
+                    String[] strTemp = {userNo,wareHouse,snPackNo.Text};
                     string reJson=myservice.onLinerepairScan(strTemp);
 
                     try

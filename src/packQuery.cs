@@ -265,10 +265,9 @@ namespace WelriBex
         {
             try
             {
-                if (this.snNo.Text.Trim() != "" && (int)e.KeyValue == 13)
+                if (this.snNo.Text.Trim() != "" && e.KeyCode == Keys.Enter)
                 {
-                    string[] packBarCodeArr;
-                    packBarCodeArr = new string[2] 
+                    string[] packBarCodeArr = new string[2] 
                 { 
                     this.snNo.Text, 
                     this.wareHouse 
@@ -339,16 +338,14 @@ namespace WelriBex
 
         private void packQuery_Load(object sender, EventArgs e)
         {
-            System.Windows.Forms.Form form2 = (System.Windows.Forms.Form)this;
-            form2.KeyPreview = true;
+            this.KeyPreview = true;
          }
 
         private void packQuery_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if ((int)e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
-                System.Windows.Forms.Form form = (System.Windows.Forms.Form)this;
-                form.Close();
+                this.Close();
             }
         }
 

@@ -339,7 +339,7 @@ namespace WelriBex
                         MessageBox.Show("包装箱栏位不可为空！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                         return;
                     }
-                    string[] param = { userNo, wareHouse, "", packNo.Text.ToString() };
+                    string[] param = { userNo, wareHouse, "", packNo.Text };
                     string[] result = myservice.dispatchScan(param);
                     try
                     {

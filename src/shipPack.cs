@@ -83,10 +83,8 @@ namespace WelriBex
                     this.snNo.Focus();
                     return;
                 }
-                string[] secKeys;
                 string[] pkKeys = new string[4] {"packNo", "snNo" , "snID", "num" };
-                secKeys = pkKeys;
-                string xmlstr = this.serializerdb.SDataTable("secondaryPack", dt, secKeys,this.userNo,this.wareHouse, pkKeys.Length);
+                string xmlstr = this.serializerdb.SDataTable("secondaryPack", dt, pkKeys,this.userNo,this.wareHouse, pkKeys.Length);
                 string[] returnValue = this.myservice.shipPackagingCommit(xmlstr);
                 try
                 {
@@ -216,12 +214,8 @@ namespace WelriBex
             {
                 if (this.packNo.Text.Trim() != "" && e.KeyValue == 13)
                 {
-                    string[] data;
-                    string[] returnvalue;
-
-                    string[] datasearch = new string[4] { userNo, this.wareHouse, this.packNo.Text.ToString(),"SH" };
-                    data = datasearch;
-                    returnvalue = myservice.packagingPackBarcode(data);
+                    string[] datasearch = new string[4] { userNo, this.wareHouse, this.packNo.Text,"SH" };
+                    string[] returnvalue = myservice.packagingPackBarcode(datasearch);
                     try
                     {
                         if (returnvalue[0] == "E")
@@ -260,11 +254,8 @@ namespace WelriBex
                         MessageBox.Show("发运包装不可为空！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                         return;
                     }
-                    string[] data;
-                    string[] returnvalue;
-                    string[] datasearch = new string[5] { userNo, this.wareHouse, this.packNo.Text.ToString(), this.snNo.Text.ToString(),"SH" };
-                    data = datasearch;
-                    returnvalue = myservice.packagingWIPBarcode(data);
+                    string[] datasearch = new string[5] { userNo, this.wareHouse, this.packNo.Text, this.snNo.Text,"SH" };
+                    string[] returnvalue = myservice.packagingWIPBarcode(datasearch);
                     try
                     {
                         if (returnvalue[0] == "E")

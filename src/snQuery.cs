@@ -25,12 +25,10 @@ namespace WelriBex
             {
                 if (this.snNo.Text.Trim() != "" && e.KeyValue == 13)
                 {
-                    string[] strPara,rtnStr;
                     string[] Para = new string[2];
-                    Para[0]=this.snNo.Text.ToString();
+                    Para[0]=this.snNo.Text;
                     Para[1]=wareHouse;
-                    strPara=Para;
-                    rtnStr = myservice.getProductInfoByBarCode(strPara);
+                    string[] rtnStr = myservice.getProductInfoByBarCode(Para);
                     try
                     {
                         if (rtnStr[0] == "E")

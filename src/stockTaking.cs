@@ -231,10 +231,8 @@ namespace WelriBex
             {
                 string receiveNo = string.Empty;
 
-                string[] str, result;
                 string[] args ={ this.userNo, this.wareHouse };
-                str = args;
-                result = this.myservice.stocktakingInitSeq(str);
+                string[] result = this.myservice.stocktakingInitSeq(args);
                 try
                 {
 

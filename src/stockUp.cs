@@ -69,10 +69,8 @@ namespace WelriBex
             }
             string billNumber = stockNumber.Text.Trim();
 
-            string[] in_put; string[] return_val;
             string[] para = { billNumber };
-            in_put = para;
-            return_val= myservice.checkIsHaveInStockBill(in_put);
+            string[] return_val = myservice.checkIsHaveInStockBill(para);
             if (return_val[0] == "S")
             {
                 stockNumber.Enabled = false;
@@ -98,10 +96,8 @@ namespace WelriBex
             }
             barcodeText.SelectAll();
             string barcodeno = barcodeText.Text.Trim();
-            string[] in_put; string[] return_val;
-            string[] para = { stockNumber.Text.ToString(), barcodeno, wareHouse };
-            in_put = para;
-            return_val= myservice.checkPackIsBelongInStockBill(in_put);
+            string[] para = { stockNumber.Text, barcodeno, wareHouse };
+            string[] return_val = myservice.checkPackIsBelongInStockBill(para);
 
             if (return_val[0] == "S")
             {
