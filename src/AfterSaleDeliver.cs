@@ -157,7 +157,7 @@ namespace WelriBex {
 			#region
 			try
 			{
-				if (this.express.Text.Trim() != "" && e.KeyValue == 13)
+				if (this.express.Text.Trim() != "" && e.KeyCode == Keys.Enter)
 				{
 					this.snNo.Focus();
 				}
@@ -172,7 +172,7 @@ namespace WelriBex {
 		private void snNo_KeyDown(object sender, KeyEventArgs e) {
 			#region
 			try {
-				if (e.KeyValue == 13) {
+				if (e.KeyCode == Keys.Enter) {
                     if (express.Text.Trim() == "")
                     {
                         MessageBox.Show("快递号不可为空！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
@@ -239,7 +239,7 @@ namespace WelriBex {
 
         private void afterSaleDeliver_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 this.Close();
             }

@@ -148,7 +148,7 @@ namespace WelriBex {
 		private void snNo_KeyDown(object sender, KeyEventArgs e) {
 			#region
 			try {
-				if (e.KeyValue == 13) {
+				if (e.KeyCode == Keys.Enter) {
 					if (this.snNo.Text.Trim() == "") {
 						MessageBox.Show("条码栏位不可为空！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
 						return;
@@ -202,7 +202,7 @@ namespace WelriBex {
 
 		private void afterSaleReturn_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			if (e.KeyChar == 27)
+			if (e.KeyChar == (char)Keys.Escape)
 			{
 				this.Close();
 			}

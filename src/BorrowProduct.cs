@@ -213,7 +213,7 @@ namespace WelriBex
                 }
                 else
                 {
-                    if (e.KeyValue == 13)
+                    if (e.KeyCode == Keys.Enter)
                     {
                         string[] str = new string[3] { this.userNo, this.wareHouse, this.outNo.Text };
                         string[] result = myservice.borrowProductCheckBorrowProductBill(str);
@@ -241,7 +241,7 @@ namespace WelriBex
         {
             try
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.outNo.Text.Trim() == "")
                     {
@@ -262,7 +262,7 @@ namespace WelriBex
         {
             try
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.outNo.Text.Trim() == "")
                     {
@@ -313,7 +313,7 @@ namespace WelriBex
 
         private void borrowProduct_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 this.Close();
             }

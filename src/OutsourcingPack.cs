@@ -413,7 +413,7 @@ namespace WelriBex
 		{
 			try
 			{
-				if(this.packNo.Text.Trim() != "" && e.KeyValue == 13)
+				if(this.packNo.Text.Trim() != "" && e.KeyCode == Keys.Enter)
 				{
 					string[] checkPackNo = {this.userNo,this.wareHouse,this.packNo.Text,"SP"};
 					string[] revalue = myservice.outsourcingPackCheckPack(checkPackNo);
@@ -448,7 +448,7 @@ namespace WelriBex
 		{
 			try
 			{
-				if(this.snNo.Text.Trim() != "" && e.KeyValue == 13)
+				if(this.snNo.Text.Trim() != "" && e.KeyCode == Keys.Enter)
 				{
 					if(this.packNo.Enabled == true)
 					{

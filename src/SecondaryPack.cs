@@ -226,7 +226,7 @@ namespace WelriBex
 		{
 			try
 			{
-				if((packNo.Text.Trim() != "") && (e.KeyValue == 13))
+				if((packNo.Text.Trim() != "") && (e.KeyCode == Keys.Enter))
 				{
 					string[] str = new string[]{userNo,wareHouse,this.packNo.Text,"SP"};
 					string[] rstr = myservice.packagingPackBarcode(str);
@@ -267,7 +267,7 @@ namespace WelriBex
 		{
 			try
 			{
-				if((snNo.Text.Trim() != "") && (e.KeyValue == 13))
+				if((snNo.Text.Trim() != "") && (e.KeyCode == Keys.Enter))
 				{
 					if(packNo.Enabled)
 					{
@@ -350,7 +350,7 @@ namespace WelriBex
 		{
 			try
 			{
-				if(e.KeyValue == 13)
+				if(e.KeyCode == Keys.Enter)
 				{
 					if(packNo.Text.Trim() == "")
 					{
@@ -397,7 +397,7 @@ namespace WelriBex
 
 		private void secondaryPack_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)27)
+			if(e.KeyChar == (char)Keys.Escape)
 			{
 				this.Close();
 			}

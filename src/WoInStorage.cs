@@ -542,7 +542,7 @@ namespace WelriBex
         /// <param name="e"></param>
         private void wareLoca_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (wareLoca.Text.Trim() != "" && e.KeyValue == 13)
+            if (wareLoca.Text.Trim() != "" && e.KeyCode == Keys.Enter)
             {
 
                 try
@@ -579,7 +579,7 @@ namespace WelriBex
         {
             try
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (wareLoca.Text.Trim() == "")
                     { 
@@ -644,7 +644,7 @@ namespace WelriBex
 
         private void woInStorage_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)//Esc
+            if (e.KeyChar == (char)Keys.Escape)//Esc
             {
                 this.Close();
             }

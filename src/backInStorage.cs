@@ -237,7 +237,7 @@ namespace WelriBex
 
                 if (wareLoca.Text.Trim() != "")
                 {
-                    if (e.KeyValue == 13)
+                    if (e.KeyCode == Keys.Enter)
                     {
                         //组织参数
                         string[] param = { userNo, wareHouse, wareLoca.Text };
@@ -284,7 +284,7 @@ namespace WelriBex
             try
             {
 
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (wareLoca.Text.Trim() == "")
                     {
@@ -355,7 +355,7 @@ namespace WelriBex
         #region  监听键盘事件
         private void backInStorage_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)  //按下ESC，值为27
+            if (e.KeyChar == (char)Keys.Escape)  //按下ESC，值为27
             {
                 this.Close();
 

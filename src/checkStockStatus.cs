@@ -73,7 +73,7 @@ namespace WelriBex
             {
                 this.dt.Rows.Clear();    //清空列表
                 this.dataGrid1.DataSource = dt;
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (stockNumber.Text.Trim() == "")
                     {
@@ -139,7 +139,7 @@ namespace WelriBex
 
         private void checkStockStatus_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 this.Close();
             }

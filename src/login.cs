@@ -417,7 +417,7 @@ namespace WelriBex
 
         private void login_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 DialogResult data = MessageBox.Show("请确认是否退出系统？", "提示信息", MessageBoxButtons.OKCancel, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                 if (data == DialogResult.OK)
@@ -436,7 +436,7 @@ namespace WelriBex
         {
             try
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     login_confirm_Click(sender, e);
                 }
@@ -451,7 +451,7 @@ namespace WelriBex
         {
             try
             {
-                if (userNo.Text.Trim() != "" && e.KeyValue == 13)
+                if (userNo.Text.Trim() != "" && e.KeyCode == Keys.Enter)
                 {
                     password.Focus();
                 }

@@ -207,7 +207,7 @@ namespace WelriBex
             try
             {
 
-                if(snPackNo.Text.Trim()!="" && e.KeyValue==13)
+                if(snPackNo.Text.Trim()!="" && e.KeyCode == Keys.Enter)
                 {
 
                     String[] strTemp = {userNo,wareHouse,snPackNo.Text};
@@ -261,7 +261,7 @@ namespace WelriBex
         private void onLineRepair_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
 
-            if(e.KeyChar==((char)27))
+            if(e.KeyChar == (char)Keys.Escape)
             {
                 this.Close();
             }

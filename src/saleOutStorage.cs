@@ -200,7 +200,7 @@ namespace WelriBex
 		{
 			try
 			{
-				if(this.outNo.Text.Trim()!="" && e.KeyValue==13)
+				if(this.outNo.Text.Trim()!="" && e.KeyCode == Keys.Enter)
 				{
 					string[] param={this.userNo,this.wareHouse,this.outNo.Text};  //用户，库存组织，挑库单
 					string[] rtnMsg=this.myservice.pickingCheckNumber(param);      //唯一性检验
@@ -227,7 +227,7 @@ namespace WelriBex
 		{
 			try
 			{
-				if(e.KeyValue==13)
+				if(e.KeyCode == Keys.Enter)
 				{
 					if(this.outNo.Text.Trim()=="")
 					{

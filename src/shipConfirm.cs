@@ -332,7 +332,7 @@ namespace WelriBex
             //扫描发运包装
             try
             {
-                if ((packNo.Text.Trim() != "") && (e.KeyValue == 13))
+                if ((packNo.Text.Trim() != "") && (e.KeyCode == Keys.Enter))
                 {
                     if (packNo.Text.Trim() == "")
                     {
@@ -387,7 +387,7 @@ namespace WelriBex
 		private void shipConfirm_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			//按Esc 退出程序
-			if(e.KeyChar==27)
+			if(e.KeyChar == (char)Keys.Escape)
 			{
                 Close();
 			}

@@ -212,7 +212,7 @@ namespace WelriBex
         {
             try
             {
-                if (this.packNo.Text.Trim() != "" && e.KeyValue == 13)
+                if (this.packNo.Text.Trim() != "" && e.KeyCode == Keys.Enter)
                 {
                     string[] datasearch = new string[4] { userNo, this.wareHouse, this.packNo.Text,"SH" };
                     string[] returnvalue = myservice.packagingPackBarcode(datasearch);
@@ -247,7 +247,7 @@ namespace WelriBex
         {
             try
             {
-                if (this.snNo.Text.Trim() != "" && e.KeyValue == 13)
+                if (this.snNo.Text.Trim() != "" && e.KeyCode == Keys.Enter)
                 {
                     if (this.packNo.Text.Trim() == "")
                     {
@@ -306,7 +306,7 @@ namespace WelriBex
 
         private void shipPack_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)//按了Esc键，触发自动关闭窗体的事件
+            if (e.KeyChar == (char)Keys.Escape)//按了Esc键，触发自动关闭窗体的事件
             {
                 this.Close();
             }

@@ -23,7 +23,7 @@ namespace WelriBex
         {
             try
             {
-                if (this.snNo.Text.Trim() != "" && e.KeyValue == 13)
+                if (this.snNo.Text.Trim() != "" && e.KeyCode == Keys.Enter)
                 {
                     string[] Para = new string[2];
                     Para[0]=this.snNo.Text;

@@ -391,7 +391,7 @@ namespace WelriBex
             {
                 if (this.wareLoca.Text.Trim() != "")
                 {
-                    if (e.KeyValue == 13)
+                    if (e.KeyCode == Keys.Enter)
                     {
 
                         string[] args ={ this.userNo, this.wareHouse, this.wareLoca.Text ,this.checkNo.Text}, result;
@@ -433,7 +433,7 @@ namespace WelriBex
         {
             try
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.checkNo.Text.Trim() == "")
                     {

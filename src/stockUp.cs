@@ -58,7 +58,7 @@ namespace WelriBex
 
         private void stockNumber_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue != 13)
+            if (e.KeyCode != Keys.Enter)
             {
                 return;
             }
@@ -85,7 +85,7 @@ namespace WelriBex
 
         private void barcodeText_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue != 13)
+            if (e.KeyCode != Keys.Enter)
             {
                 return;
             }
@@ -160,7 +160,7 @@ namespace WelriBex
 
         private void stockUp_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 this.Close();
             }

@@ -191,7 +191,7 @@ namespace WelriBex
 		{
 			try
 			{
-				if (oldWareLoca.Text.Trim() != "" && e.KeyValue == 13 )
+				if (oldWareLoca.Text.Trim() != "" && e.KeyCode == Keys.Enter )
 				{
 					newWareLoca.Focus();
 				}
@@ -205,7 +205,7 @@ namespace WelriBex
 		{
 			try
 			{
-				if (newWareLoca.Text.Trim() != "" && e.KeyValue == 13 )
+				if (newWareLoca.Text.Trim() != "" && e.KeyCode == Keys.Enter )
 				{
 					snNo.Focus();
 				}
@@ -219,7 +219,7 @@ namespace WelriBex
 		{
 			try
 			{
-				if (snNo.Text.Trim() != "" && e.KeyValue == 13 )
+				if (snNo.Text.Trim() != "" && e.KeyCode == Keys.Enter )
 				{
 					if (oldWareLoca.Text.Trim() == "")
 					{
@@ -285,7 +285,7 @@ namespace WelriBex
 
 		private void storageTransfer_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar == 27)
+			if (e.KeyChar == (char)Keys.Escape)
 			{
 				this.Close();
 			}

@@ -202,7 +202,7 @@ namespace WelriBex
 			try
 			{
 				
-				if (packNo.Text.Trim()!="" && e.KeyValue==13)
+				if (packNo.Text.Trim()!="" && e.KeyCode == Keys.Enter)
 				{
 					snNo.Focus();
 				}
@@ -216,7 +216,7 @@ namespace WelriBex
 		{
 			try
 			{
-				if (e.KeyValue==13)
+				if (e.KeyCode == Keys.Enter)
 				{
 					if (packNo.Text.Trim()!="" && snNo.Text.Trim()!="")
 					{
@@ -291,7 +291,7 @@ namespace WelriBex
 		{
 			try
 			{
-				if (e.KeyValue==13)
+				if (e.KeyCode == Keys.Enter)
 				{
 					if(packNo.Text.Trim()=="")
 					{
@@ -350,7 +350,7 @@ namespace WelriBex
 
 		private void unPack_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar==(char)27)
+			if(e.KeyChar == (char)Keys.Escape)
 			{
 				this.Close();
 			}
