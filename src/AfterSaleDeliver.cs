@@ -70,13 +70,12 @@ namespace WelriBex {
 			}
 
 			string json = JsonConvert.SerializeObject(list);
-			string[] keys,res;
-			keys = new string[] {
+			string[] keys = new string[] {
 				userNo,json
 			};
 			try
 			{
-				res = myservice.afterSaleDeliverCommit(keys);
+				string[] res = myservice.afterSaleDeliverCommit(keys);
 				if (res[0] == "200") {
 					list.Clear();
 					clearData();
@@ -136,8 +135,7 @@ namespace WelriBex {
 		}
 		public void adddata(MesAfterSale afterSale) {
 			#region
-			DataRow dr;
-			dr = this.dt.NewRow();
+			DataRow dr = this.dt.NewRow();
 			dr["序列号"] = afterSale.getProductBarcode();
 			dr["快递单号"] = afterSale.getExpressNo();
 			dr["装配件"] = afterSale.getMaterialId();

@@ -64,13 +64,12 @@ namespace WelriBex {
 			}
 
 			string json = JsonConvert.SerializeObject(list);
-			string[] keys,res;
-			keys = new string[] {
+			string[] keys = new string[] {
 				userNo,json
 			};
 			try
 			{
-				res = myservice.afterSaleReturnCommit(keys);
+				string[] res = myservice.afterSaleReturnCommit(keys);
 				if (res[0] == "200") {
 					list.Clear();
 					clearData();
@@ -129,8 +128,7 @@ namespace WelriBex {
 		}
 		public void adddata(MesAfterSale afterSale) {
 			#region
-			DataRow dr;
-			dr = this.dt.NewRow();
+			DataRow dr = this.dt.NewRow();
 			dr["序列号"] = afterSale.getProductBarcode();
 			dr["装配件"] = afterSale.getMaterialId();
 			dr["产品类别"] = afterSale.getProductCategory();

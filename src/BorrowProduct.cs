@@ -89,10 +89,9 @@ namespace WelriBex
                     MessageBox.Show("无资料可上传！", "提示信息",MessageBoxButtons.OK);
                     return;
                 }
-                int num = 7;
                 string[] title = new string[] { "style", "num", "lotNo", "snNo", "outNo", "desr","expressNumber" };
-                string s = this.mySDataTable("borrowProduct", this.dt, title, userNo,this.wareHouse,num);
-                string[] result = myservice.borrowProductCommit(s);
+                string json = this.mySDataTable("borrowProduct", this.dt, title, userNo,this.wareHouse,7);
+                string[] result = myservice.borrowProductCommit(json);
                 try
                 {
                     if (result[0] == "W")

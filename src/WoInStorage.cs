@@ -381,25 +381,25 @@ namespace WelriBex
                 } 
                 //提交
                 string[] headers = { "wareLoca", "workNo", "packNo", "num", "lotNo" };
-                string result = serializerdb.SDataTable("woInStorage", dt, headers, userNo, wareHouse,5);
-                string[] resultr = myservice.completeCommit(result);
+                string json = serializerdb.SDataTable("woInStorage", dt, headers, userNo, wareHouse,5);
+                string[] result = myservice.completeCommit(json);
 
                 //返回上传结果
                 try
                 {
-                    if (resultr[0] == "W")
+                    if (result[0] == "W")
                     {
-                           MessageBox.Show(resultr[1].ToString(), "提示信息", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
+                           MessageBox.Show(result[1].ToString(), "提示信息", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                            clearAll_Click(sender, e); 
                     }
-                    else if (resultr[0] == "S")
+                    else if (result[0] == "S")
                     {
                         MessageBox.Show("数据提交成功！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                         clearAll_Click(sender, e); 
                     }
                     else
                     {
-                        MessageBox.Show(resultr[1].ToString(), "提示信息", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
+                        MessageBox.Show(result[1].ToString(), "提示信息", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                     }
                 }
                 catch (Exception)

@@ -174,8 +174,7 @@ namespace WelriBex
             {
                 totalNum.Text=(int.Parse(totalNum.Text)+int.Parse(resultInfo.resultData[i].num)).ToString();
                 //将记录添加进记录集中
-                DataRow dr;
-                dr=dt.NewRow();
+                DataRow dr=dt.NewRow();
                 dr["条码"]=snPackNo.Text;//保存条码
                 dr["产品编码"]=resultInfo.resultData[i].lotNo;//批次号
                 dr["型号"]=resultInfo.resultData[i].styleNo;//型号
