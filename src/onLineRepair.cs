@@ -92,10 +92,8 @@ namespace WelriBex
                 //声明一个字段名数组
                 string[] nameArr={"snPackNo","lotNo","styleNo","num"};
 
-                string dataXml=string.Empty;//要序列化的传递的DataTable的XML数据字符串
-
                 //调用WebService提交数据
-                dataXml=serializerdb.SDataTable("onLineRepair",dt,nameArr,userNo,wareHouse,4);
+                string dataXml=serializerdb.SDataTable("onLineRepair",dt,nameArr,userNo,wareHouse,4);//要序列化的传递的DataTable的XML数据字符串
                 string[] resultInfo=myservice.onLinerepairCommit(dataXml);//调用WS返回返回数组
 
                 //解析返回的数据
